@@ -1,0 +1,9 @@
+namespace BrivaRix.CallaVik.WordBound
+{
+    /// <summary>
+    /// Has no members.
+    /// </summary>
+    public class PlayUEGridRecordData
+    {
+    }
+}
