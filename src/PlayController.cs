@@ -140,13 +140,13 @@ namespace BrivaRix.CallaVik.WordBound
         }
 
         /// <summary>
-        /// Always a fresh, empty object; no level state is copied into it.
+        /// The level's answer, one letter per slot.
         /// </summary>
         public RightWord RightWord
         {
             get
             {
-                return new RightWord();
+                return new RightWord { CharDatas = guessWordCtrl.GetHint() };
             }
         }
 
@@ -186,7 +186,7 @@ namespace BrivaRix.CallaVik.WordBound
 
         public void Destroy()
         {
-
+            guessWordCtrl.Destroy();
         }
 
         public List<GameGridShowData> GetLastShowData
@@ -322,9 +322,7 @@ namespace BrivaRix.CallaVik.WordBound
             }
             else
             {
-                // Compared with the slot count, which equals the word length, so this branch can
-                // only report TooShort.
-                if (guessWordCtrl.GetWordLength() < showDatas.Count)
+                if (guessWordCtrl.GetWordLength() < gameGridInputDatas.Count)
                 {
                     returnData.WordState = WordState.Toolong;
                 }

@@ -57,6 +57,7 @@ namespace WordBound.Tests
 
             Assert.Equal(WordState.TooShort, play.TryKey(Keys(play, "CT")));
             Assert.Equal(new[] { ShowState.Cur, ShowState.Wrong, ShowState.PlayerNotInput }, play.GameShowGridsData.ShowDatas.Select(s => s.State));
+            Assert.Equal(WordState.Toolong, play.TryKey(Keys(play, "BRAT")));
             Assert.Empty(play.GameRecordData.RecordData);
 
             Assert.Equal(WordState.Wrong, play.TryKey(Keys(play, "TAB")));
@@ -136,6 +137,14 @@ namespace WordBound.Tests
 
             Dictionary<string, int> tally = play.ExtraWordDatas.ToDictionary(e => e.Word, e => e.WordInputTime);
             Assert.Equal(new Dictionary<string, int> { { "BAT", 2 }, { "RAT", 0 }, { "ACT", 0 }, { "ARC", 0 }, { "CAT", 1 } }, tally);
+        }
+
+        [Fact]
+        public void RightWordSpellsTheAnswer()
+        {
+            PlayController play = Open(2);
+
+            Assert.Equal("HOUSE", Letters(play.RightWord.CharDatas));
         }
 
         [Fact]
