@@ -603,7 +603,10 @@ namespace BrivaRix.CallaVik.WordBound
                 this.ConfigData = result.ConfigData;
                 this.showDatas = result.ShowDatas;
                 this.recordDatas = result.RecordDatas;
-                this.inputDatas = result.InputDatas;
+                // The keys go into the controller's own list, which later guesses and shuffles use.
+                this.inputDatas = guessWordCtrl.GetInputLs();
+                this.inputDatas.Clear();
+                this.inputDatas.AddRange(result.InputDatas);
                 // An empty key list clears the slots and returns TooShort; nothing is recorded.
                 this.TryKey(new List<int>()); // 读档不需要做任何判定，通过本地接口拿到之前状态，直接赋值
                 return true;

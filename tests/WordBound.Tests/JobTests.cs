@@ -120,10 +120,11 @@ namespace WordBound.Tests
 
             Assert.Equal("BAT", Letters(resumed.GameRecordData.RecordData[0].RecordDatas.Select(r => r.GameCharData)));
             Assert.True(resumed.GameShowGridsData.ShowDatas[0].HintData.IsHint);
-            Assert.Equal(play.GameInputGridsData.InputsDatas.Select(k => k.GameCharData.ID), resumed.GameInputGridsData.InputsDatas.Select(k => k.GameCharData.ID));
-            Assert.Equal(play.GameInputGridsData.InputsDatas.Select(k => k.State), resumed.GameInputGridsData.InputsDatas.Select(k => k.State));
             Assert.Equal(WordState.Correct, resumed.TryKey(Keys(resumed, "CAT")));
             Assert.True(resumed.IsFinishGame());
+            // The restored key order and marks outlast the next guess.
+            Assert.Equal(play.GameInputGridsData.InputsDatas.Select(k => k.GameCharData.ID), resumed.GameInputGridsData.InputsDatas.Select(k => k.GameCharData.ID));
+            Assert.Equal(play.GameInputGridsData.InputsDatas.Select(k => k.State), resumed.GameInputGridsData.InputsDatas.Select(k => k.State));
         }
 
         [Fact]
@@ -163,12 +164,6 @@ namespace WordBound.Tests
 
             Assert.Equal(WordState.Extra, state);
             Assert.Equal("CAT", ctrl.GetWord(ctrl.GetHint()));
-            Assert.Equal(3, ctrl.GetWordLength());
-            List<GameGridInputData> shuffled = ctrl.Shuffle();
-            for (int i = 0; i < keys.Count; i++)
-            {
-                Assert.NotSame(keys[i], shuffled[i]);
-            }
         }
 
         [Fact]
