@@ -77,9 +77,10 @@ namespace WordBound.Examples
             if (play.IsFinishGame())
             {
                 string answer = string.Empty;
-                for (int i = 0; i < play.RightWord.CharDatas.Count; i++)
+                List<GameCharData> rightWord = play.RightWord.CharDatas;
+                for (int i = 0; i < rightWord.Count; i++)
                 {
-                    answer += play.RightWord.CharDatas[i].Letter;
+                    answer += rightWord[i].Letter;
                 }
                 Console.WriteLine("Solved: " + answer);
             }
