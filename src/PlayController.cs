@@ -731,7 +731,7 @@ namespace BrivaRix.CallaVik.WordBound
             data.Coca = levelConfigData.Coca;
             // LockState is pipe-separated slot indexes; a negative first value means there are
             // none. "0|3" gives preset hints at slots 0 and 3.
-            int[] tipsIndex = Array.ConvertAll<string, int>(levelConfigData.LockState.Split('|'), int.Parse);
+            int[] tipsIndex = Array.ConvertAll<string, int>(levelConfigData.LockState.Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries), int.Parse);
             if (tipsIndex.Length > 0 && tipsIndex[0] >= 0)
             {
                 data.TipsID = tipsIndex.ToList();
@@ -742,8 +742,8 @@ namespace BrivaRix.CallaVik.WordBound
             }
             data.InputWordDatas = new List<GameCharData>();
             data.CurrentWordData = new List<GameCharData>();
-            // Each piece is cut to its first character, so an empty piece breaks the loop.
-            string[] extraLetter = levelConfigData.ExtraLetter.Replace(" ", string.Empty).Replace("\r", string.Empty).ToUpper().Split('|');
+            // Each piece is cut to its first character; empty pieces are dropped.
+            string[] extraLetter = levelConfigData.ExtraLetter.Replace(" ", string.Empty).Replace("\r", string.Empty).ToUpper().Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
             //放入额外字母
             for (int i = 0; i < extraLetter.Length; i++)
             {
@@ -780,7 +780,7 @@ namespace BrivaRix.CallaVik.WordBound
             try
             {
                 data.ExtraDic = new Dictionary<string, int>();
-                string[] extarWord = levelConfigData.ExtraWord.Replace(" ", string.Empty).ToUpper().Split('|');
+                string[] extarWord = levelConfigData.ExtraWord.Replace(" ", string.Empty).ToUpper().Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
                 for (int i = 0; i < extarWord.Length; i++)
                 {
                     data.ExtraDic.Add(extarWord[i], i);
@@ -789,7 +789,7 @@ namespace BrivaRix.CallaVik.WordBound
             catch(Exception)
             {
                 data.ExtraDic = new Dictionary<string, int>();
-                string[] extarWord = levelConfigData.ExtraWord.Replace(" ", string.Empty).ToUpper().Split('|');
+                string[] extarWord = levelConfigData.ExtraWord.Replace(" ", string.Empty).ToUpper().Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
                 for (int i = 0; i < extarWord.Length; i++)
                 {
                     if(!data.ExtraDic.ContainsKey(extarWord[i]))

@@ -48,6 +48,14 @@ namespace WordBound.Tests
             List<GameGridShowData> slots = play.GameShowGridsData.ShowDatas;
             Assert.Equal(new[] { true, false, false, true, false }, slots.Select(s => s.HintData != null && s.HintData.IsDefaultHint));
             Assert.Equal('S', slots[3].HintData.CharData.Letter);
+
+            // A config the caller holds, with empty pieces in its lists: no bonus words of its own,
+            // so the word library scores BAT.
+            LevelConfigData config = new LevelConfigData { LevelID = 51, Word = "CAT", ExtraLetter = "B||R|", LockState = "0|", ExtraWord = "" };
+            play = PlayControllerSDK.Instance.GetPlayController(config);
+            Assert.Equal("BRCAT", Letters(play.GameInputGridsData.InputsDatas.Select(k => k.GameCharData)));
+            Assert.True(play.GameShowGridsData.ShowDatas[0].HintData.IsDefaultHint);
+            Assert.Equal(WordState.Extra, play.TryKey(Keys(play, "BAT")));
         }
 
         [Fact]
