@@ -35,7 +35,7 @@ namespace BrivaRix.CallaVik.WordBound {
         {
             byte[] array = Encoding.Default.GetBytes(c.ToString().ToUpper());
 
-            return Convert.ToInt32(string.Empty + array[0]);
+            return Convert.ToInt32(array[0]);
         }
 
         public static int GetInputGridID(int indexID)

@@ -33,7 +33,6 @@ namespace BrivaRix.CallaVik.WordBound
             {
                 if (!HintData[i].IsHint && !HintData[i].IsDefaultHint)
                 {
-                    List<GameCharData> hintData = guessWordCtrl.GetHint();
                     GameGridShowData curShowData = GetShowGridByID(HintData[i].ShowIndexID);
                     HintData hData = new HintData();
                     hData.IsHint =true;
@@ -97,9 +96,9 @@ namespace BrivaRix.CallaVik.WordBound
             {
                 GameInputGridsData data1 =new GameInputGridsData();
                 data1.InputsDatas = inputDatas;
-                // Only the wrapper is cloned by name; the list inside is still the live list, so
+                // Only the wrapper is cloned; the list inside is still the live list, so
                 // callers must not change it.
-                return data1.ShallowClone() as GameInputGridsData;
+                return data1.ShallowClone();
             }
         }
 
@@ -109,7 +108,7 @@ namespace BrivaRix.CallaVik.WordBound
             {
                 GameShowGridsData data1 = new GameShowGridsData();
                 data1.ShowDatas = showDatas;
-                return data1.ShallowClone() as GameShowGridsData;
+                return data1.ShallowClone();
             }
         }
 
@@ -119,7 +118,7 @@ namespace BrivaRix.CallaVik.WordBound
             {
                 GameRecordGridsData data1= new GameRecordGridsData();
                 data1.RecordData = recordDatas;
-                return data1.ShallowClone() as GameRecordGridsData;
+                return data1.ShallowClone();
             }
         }
 
@@ -355,7 +354,7 @@ namespace BrivaRix.CallaVik.WordBound
                 }
                 else
                 {
-                    data.RecordDatas[i].RecordGridID = -100;
+                    data.RecordDatas[i].RecordGridID = GameUtil.RECORD_ERROR_ID;
                 }
             }
             recordDatas.Insert(0, data);
@@ -414,7 +413,6 @@ namespace BrivaRix.CallaVik.WordBound
         {
             GameGridShowData curData = new GameGridShowData();
             curData.GameCharData = data.GameCharData;
-            curData.HintData = data.HintData;
             curData.HintData = data.HintData;
             curData.State = data.State;
             curData.ShowGridID = data.ShowGridID;
@@ -723,7 +721,7 @@ namespace BrivaRix.CallaVik.WordBound
         LevelData ConvertLevelData(LevelConfigData levelConfigData)
         {
             LevelData data = new LevelData();
-            data.LevelID = Convert.ToInt32(levelConfigData.LevelID);
+            data.LevelID = levelConfigData.LevelID;
             data.Length = levelConfigData.Word.Length;
             data.RecordLength = levelConfigData.Word.Length;
             data.ThemeType = levelConfigData.ThemeID;
