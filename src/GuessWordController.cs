@@ -44,7 +44,7 @@ namespace BrivaRix.CallaVik.WordBound
 			while (true) {
 				List<GameGridInputData> inputData = new List<GameGridInputData>(checkCtrl.InputDatas);
 
-				bool b = true;
+				bool isAllMoved = true;
 
 				for (int i = inputData.Count - 1; i >= 0; i--) {
 					GameGridInputData data = checkCtrl.InputDatas[i];
@@ -58,12 +58,12 @@ namespace BrivaRix.CallaVik.WordBound
 
 				for (int i = 0; i < inputData.Count; i++) {
 					if (inputData[i] == checkCtrl.InputDatas[i]) {
-						b = false;
+						isAllMoved = false;
 						break;
 					}
 				}
 
-				if(b) {
+				if(isAllMoved) {
 					checkCtrl.InputDatas = inputData;
 					break;
 				}

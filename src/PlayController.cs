@@ -16,7 +16,7 @@ namespace BrivaRix.CallaVik.WordBound
         List<GameGridShowData> showDatas = new List<GameGridShowData>();
         List<GameRecordData> recordDatas = new List<GameRecordData>();
         List<GameGridInputData> inputDatas = new List<GameGridInputData>();
-        List<GameGridShowData> lastIinputDatas = new List<GameGridShowData>();
+        List<GameGridShowData> lastShowDatas = new List<GameGridShowData>();
         private List<HintData> hintDatas;
 
         internal PlayController() { }
@@ -60,8 +60,8 @@ namespace BrivaRix.CallaVik.WordBound
         /// </summary>
         public WordState TryKey(List<int> keys)
         {
-            UseKeyData settleData = TryKeyInternal(keys);
-            return settleData.WordState;
+            UseKeyData useKeyData = TryKeyInternal(keys);
+            return useKeyData.WordState;
         }
 
         public LevelConfigData ConfigData { get; private set; } 
@@ -94,11 +94,11 @@ namespace BrivaRix.CallaVik.WordBound
         {
             get
             {
-                GameInputGridsData data1 =new GameInputGridsData();
-                data1.InputsDatas = inputDatas;
+                GameInputGridsData data =new GameInputGridsData();
+                data.InputsDatas = inputDatas;
                 // Only the wrapper is cloned; the list inside is still the live list, so
                 // callers must not change it.
-                return data1.ShallowClone();
+                return data.ShallowClone();
             }
         }
 
@@ -106,9 +106,9 @@ namespace BrivaRix.CallaVik.WordBound
         {
             get
             {
-                GameShowGridsData data1 = new GameShowGridsData();
-                data1.ShowDatas = showDatas;
-                return data1.ShallowClone();
+                GameShowGridsData data = new GameShowGridsData();
+                data.ShowDatas = showDatas;
+                return data.ShallowClone();
             }
         }
 
@@ -116,9 +116,9 @@ namespace BrivaRix.CallaVik.WordBound
         {
             get
             {
-                GameRecordGridsData data1= new GameRecordGridsData();
-                data1.RecordData = recordDatas;
-                return data1.ShallowClone();
+                GameRecordGridsData data= new GameRecordGridsData();
+                data.RecordData = recordDatas;
+                return data.ShallowClone();
             }
         }
 
@@ -192,7 +192,7 @@ namespace BrivaRix.CallaVik.WordBound
         {
             get
             {
-                return lastIinputDatas;
+                return lastShowDatas;
             }
         }
 
@@ -298,17 +298,17 @@ namespace BrivaRix.CallaVik.WordBound
                     inputDatas = info;
                     // Snapshot taken before the slots are wiped below, so the screen can still
                     // show the guess it just sent.
-                    lastIinputDatas = new List<GameGridShowData>();
+                    lastShowDatas = new List<GameGridShowData>();
                     for (int i = 0; i < showDatas.Count; i++)
                     {
-                        lastIinputDatas.Add(GetClone(showDatas[i]));
+                        lastShowDatas.Add(GetClone(showDatas[i]));
                     }
 
                     returnData.WordState = state;
                     returnData.RecordDatas = recordDatas;
                     returnData.GameInputDatas = inputDatas;
                     returnData.GameShowDatas = showDatas;
-                    returnData.GameLastShowDatas = lastIinputDatas;
+                    returnData.GameLastShowDatas = lastShowDatas;
 
                     // Slots are cleared after each full guess; hint data on them is kept.
                     for (int i = 0; i < showDatas.Count; i++)
@@ -767,11 +767,11 @@ namespace BrivaRix.CallaVik.WordBound
                 //如果没有包含，需要放入到可选区，优先放到可选区后置位
                 if (GetCharData(gameCharData, data.InputWordDatas)==null)
                 {
-                    GameCharData indicator = new GameCharData();
-                    indicator.Letter = gameCharData.Letter;
-                    indicator.LetterID = gameCharData.LetterID;
-                    indicator.ID = gameCharData.ID;
-                    data.InputWordDatas.Add(indicator);
+                    GameCharData inputCharData = new GameCharData();
+                    inputCharData.Letter = gameCharData.Letter;
+                    inputCharData.LetterID = gameCharData.LetterID;
+                    inputCharData.ID = gameCharData.ID;
+                    data.InputWordDatas.Add(inputCharData);
                 }
             }
 
